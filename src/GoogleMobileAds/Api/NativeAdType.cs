@@ -1,0 +1,10 @@
+namespace GoogleMobileAds.Api
+{
+    /// <summary>
+    /// Native ad types.
+    /// </summary>
+    public enum NativeAdType
+    {
+        CustomTemplate
+    }
+}
