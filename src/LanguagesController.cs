@@ -2,6 +2,42 @@ using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
+/// Serves the texts of the English language file to every scene; its object persists across loads.
+/// </summary>
+public class LanguagesController : MonoBehaviour {
+    public static LanguagesController Instance;
+    public List<LanguageWords> requests;
+
+    private Language language;
+
+    void Awake() {
+        Instance = this;
+        language = JsonUtility.FromJson<Language>(Resources.Load<TextAsset>("Languages/English").text);
+        requests = language.requests;
+    }
+
+    /// <summary>
+    /// A key is a string field of Language, or "requests-N", "clues-N" or "solutions-N" for entry
+    /// N of that list.
+    /// </summary>
+    public string GetWord(string key) {
+        string[] parts = key.Split('-');
+        if (parts.Length == 2) {
+            int index = int.Parse(parts[1]);
+            switch (parts[0]) {
+                case "requests":
+                    return language.requests[index].msg;
+                case "clues":
+                    return language.clues[index].msg;
+                case "solutions":
+                    return language.solutions[index].msg;
+            }
+        }
+        return (string)typeof(Language).GetField(key).GetValue(language);
+    }
+}
+
+/// <summary>
 /// Serializable so lists of these can be filled from language data.
 /// </summary>
 [System.Serializable]

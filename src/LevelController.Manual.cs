@@ -36,12 +36,12 @@ public class LevelController : MonoBehaviour
     }
 
     /// <summary>
-    /// Input only counts while the game is in the Playing state. This keeps taps during pauses or
+    /// Input only counts while the game is in the Ready state. This keeps taps during pauses or
     /// other states from costing lives.
     /// </summary>
     private bool IsReady()
     {
-        if (gameController.statu == GameController.Status.Playing)
+        if (gameController.statu == GameController.Statu.Ready)
         {
             return true;
         }
