@@ -55,8 +55,10 @@ public class Player
             foreach (string l in before) output.WriteLine(l);
             return;
         }
-        List<string> changes = Show().Except(before).ToList();
-        output.WriteLine(changes.Count == 0 ? "  (no change)" : string.Join("\n", changes.Select(l => "  " + l)));
+        List<string> after = Show();
+        List<string> changes = after.Except(before).Select(l => "  " + l).ToList();
+        changes.AddRange(before.Where(l => !after.Any(a => Key(a) == Key(l))).Select(l => "  gone: " + l.Trim()));
+        output.WriteLine(changes.Count == 0 ? "  (no change)" : string.Join("\n", changes));
     }
 
     string Do(string[] words)
@@ -112,6 +114,13 @@ public class Player
         Frames(1);
     }
 
+    /// <summary>What a line of the screen is about: the words before its value, as "panel Clue" or "True".</summary>
+    static string Key(string line)
+    {
+        string key = line.Trim().Split(':', '(')[0].Trim();
+        return key.EndsWith(" at") ? key.Substring(0, key.Length - 3) : key;
+    }
+
     static float Number(string[] words, int index) => words.Length > index ? float.Parse(words[index], CultureInfo.InvariantCulture) : 0;
 
     /// <summary>World points from "X Y" pairs or object names.</summary>
@@ -149,7 +158,7 @@ public class Player
         foreach (RectTransform screen in screens.Where(s => s.gameObject.activeInHierarchy && Math.Abs(s.anchoredPosition.x) < 480 && Math.Abs(s.anchoredPosition.y) < 800))
         {
             string at = screen.anchoredPosition == Vector2.zero ? "" : " at " + screen.anchoredPosition;
-            lines.Add($"panel {screen.name}{at}: " + string.Join(" ", Texts(screen).Select(t => "\"" + t + "\"")));
+            lines.Add($"panel {screen.name}{at}:" + string.Concat(Texts(screen).Select(t => " \"" + t + "\"")));
         }
         if (game == null) return lines;
         lines.Add("hearts: " + string.Concat(game.heartParent.Cast<Transform>().Select(h => h.GetComponent<Image>().color == Color.black ? "." : "#")));

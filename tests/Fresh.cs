@@ -24,3 +24,36 @@ public static class Fresh
         PlayerPrefs.Open(prefs);
     }
 }
+
+/// <summary>Starts the game from the menu, as the host does, after the given saved progress.</summary>
+public static class Play
+{
+    public static Player Start(System.Action savedPrefs = null)
+    {
+        Fresh.Reset();
+        savedPrefs?.Invoke();
+        Player player = new Player(TextWriter.Null);
+        player.Start();
+        return player;
+    }
+
+    /// <summary>A player who has been through the first start, with these ints saved.</summary>
+    public static Player Saved(params (string key, int value)[] prefs)
+    {
+        return Start(() => {
+            PlayerPrefs.SetInt("firstTime", 1);
+            PlayerPrefs.SetInt("money", 100);
+            PlayerPrefs.SetInt("live", 5);
+            foreach ((string key, int value) in prefs) PlayerPrefs.SetInt(key, value);
+        });
+    }
+
+    public static void Run(this Player player, params string[] lines)
+    {
+        foreach (string line in lines) player.Run(line);
+    }
+
+    public static string Screen(this Player player) => string.Join("\n", player.Show());
+
+    public static T Find<T>(string name) where T : Component => GameObject.Find(name).GetComponent<T>();
+}
