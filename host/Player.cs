@@ -57,7 +57,7 @@ public class Player
         }
         List<string> after = Show();
         List<string> changes = after.Except(before).Select(l => "  " + l).ToList();
-        changes.AddRange(before.Where(l => !after.Any(a => Key(a) == Key(l))).Select(l => "  gone: " + l.Trim()));
+        if (before[0] == after[0]) changes.AddRange(before.Where(l => !after.Any(a => Key(a) == Key(l))).Select(l => "  gone: " + l.Trim()));
         output.WriteLine(changes.Count == 0 ? "  (no change)" : string.Join("\n", changes));
     }
 
@@ -166,7 +166,7 @@ public class Player
         if (camera.x != 0 || camera.y != 0) lines.Add("camera: " + (Vector2)camera);
         Transform level = game.levelParent.GetChild(game.currentLevel);
         lines.Add($"{level.name}: \"{level.GetComponent<Text>().text}\"");
-        foreach (Transform t in Descendants(level))
+        foreach (Transform t in Descendants(level).Concat(Engine.Objects.Where(o => o.transform.parent == null && o.GetComponent<BoxCollider2D>() != null).Select(o => o.transform)))
         {
             Text text = t.GetComponent<Text>();
             string shown = t.gameObject.activeInHierarchy ? "" : " hidden";

@@ -185,6 +185,7 @@ public class LevelController : MonoBehaviour
                     else
                     {
                         mouseObj = Instantiate(mousePrefab, new Vector2(-4, Random.Range(-3f, 3f)), Quaternion.identity);
+                        mouseObj.name = "Mouse";
                         mouseObj.GetComponent<SpriteRenderer>().flipX = true;
                     }
 

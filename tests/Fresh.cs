@@ -48,6 +48,15 @@ public static class Play
         });
     }
 
+    /// <summary>Level N opened from the menu by a player who has reached it.</summary>
+    public static Player Level(int level, params (string key, int value)[] prefs)
+    {
+        Player player = Saved(prefs);
+        PlayerPrefs.SetInt("level" + (level - 1), 1);
+        player.Run("Menu.LevelBtn " + (level - 1));
+        return player;
+    }
+
     public static void Run(this Player player, params string[] lines)
     {
         foreach (string line in lines) player.Run(line);

@@ -4,14 +4,8 @@ using Xunit;
 
 public class GameTests
 {
-    /// <summary>Level 11 (index 10) opened from the menu: tap "True" wins, "Wrong" costs a life.</summary>
-    static Player Level11(params (string key, int value)[] prefs)
-    {
-        Player player = Play.Saved(prefs);
-        PlayerPrefs.SetInt("level10", 1);
-        player.Run("Menu.LevelBtn 10");
-        return player;
-    }
+    /// <summary>Level 11: a tap on "True" wins, on "Wrong" costs a life.</summary>
+    static Player Level11(params (string key, int value)[] prefs) => Play.Level(11, prefs);
 
     [Fact]
     public void TextsComeFromTheLanguageFile()
