@@ -47,7 +47,6 @@ namespace UnityEngine
             pendingScene = null;
             sceneName = null;
             frameCount = 0;
-            Time.time = 0;
             Input.Reset();
             LeanTween.Reset();
         }
@@ -163,7 +162,6 @@ namespace UnityEngine
             destroyQueue.Clear();
             routines.RemoveAll(r => r.owner == null);
             Input.EndFrame();
-            Time.time += Time.deltaTime;
             frameCount++;
         }
 

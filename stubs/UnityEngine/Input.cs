@@ -8,7 +8,6 @@ namespace UnityEngine
 
     public struct Touch
     {
-        public int fingerId;
         public Vector2 position;
         public Vector2 deltaPosition;
         public TouchPhase phase;
@@ -39,7 +38,7 @@ namespace UnityEngine
         /// <summary>Host: the fingers for the next frame, each with its screen position in pixels and its phase.</summary>
         public static void SetTouch(int finger, Vector2 position, TouchPhase phase)
         {
-            while (touches.Count <= finger) touches.Add(new Touch { fingerId = touches.Count, phase = TouchPhase.Stationary });
+            while (touches.Count <= finger) touches.Add(new Touch { phase = TouchPhase.Stationary });
             Touch t = touches[finger];
             t.deltaPosition = phase == TouchPhase.Began ? Vector2.zero : position - t.position;
             t.position = position;
@@ -54,7 +53,6 @@ namespace UnityEngine
             for (int i = 0; i < touches.Count; i++)
             {
                 Touch t = touches[i];
-                t.fingerId = i;
                 t.phase = TouchPhase.Stationary;
                 t.deltaPosition = Vector2.zero;
                 touches[i] = t;

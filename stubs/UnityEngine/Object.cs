@@ -21,7 +21,6 @@ namespace UnityEngine
         public static bool operator !=(Object a, Object b) => !(a == b);
         public override bool Equals(object other) => other is Object o ? this == o : other is null && IsGone;
         public override int GetHashCode() => System.Runtime.CompilerServices.RuntimeHelpers.GetHashCode(this);
-        public override string ToString() => name;
 
         public static GameObject Instantiate(GameObject original, Vector3 position, Quaternion rotation)
         {
@@ -34,8 +33,7 @@ namespace UnityEngine
 
         public static void Destroy(Object obj)
         {
-            GameObject go = obj as GameObject ?? (obj as Component)?.gameObject;
-            if (go != null) Engine.destroyQueue.Add(go);
+            if (obj is GameObject go) Engine.destroyQueue.Add(go);
         }
 
         public static void DontDestroyOnLoad(Object target)
@@ -75,8 +73,6 @@ namespace UnityEngine
                 if (t != typeof(RectTransform)) AddComponent(t);
             }
         }
-
-        public GameObject() : this("New Game Object") { }
 
         public bool activeInHierarchy => activeSelf && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
 
@@ -160,7 +156,6 @@ namespace UnityEngine
     {
         public Vector3 position;
         public Vector3 localScale = Vector3.one;
-        public Quaternion rotation = Quaternion.identity;
         internal readonly List<Transform> children = new List<Transform>();
         Transform parentTransform;
 
@@ -200,8 +195,6 @@ namespace UnityEngine
         internal bool awoken, started;
 
         public Coroutine StartCoroutine(IEnumerator routine) => Engine.StartCoroutine(this, routine);
-
-        public void StopAllCoroutines() => Engine.routines.RemoveAll(r => r.owner == this);
     }
 
     public class UnityException : Exception

@@ -69,8 +69,7 @@ namespace UnityEngine
     public class AudioSource : Behaviour
     {
         public bool mute;
-        public AudioClip lastPlayed;
-        public void PlayOneShot(AudioClip clip) { lastPlayed = clip; }
+        public void PlayOneShot(AudioClip clip) { }
     }
 
     public class TextAsset : Object

@@ -33,7 +33,6 @@ namespace UnityEngine
         public static string GetString(string key) => Values.TryGetValue(key, out JsonElement v) && v.ValueKind == JsonValueKind.String ? v.GetString() : "";
         public static void SetInt(string key, int value) => Values[key] = JsonSerializer.SerializeToElement(value);
         public static void SetString(string key, string value) => Values[key] = JsonSerializer.SerializeToElement(value);
-        public static bool HasKey(string key) => Values.ContainsKey(key);
         public static void Save() => File.WriteAllText(path, JsonSerializer.Serialize(Values));
     }
 
