@@ -44,7 +44,10 @@ public class Player
         string[] words = line.Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
         if (words.Length == 0 || words[0].StartsWith("#")) return;
         List<string> before = Show();
-        string error = Do(words);
+        string error;
+        try { error = Do(words); }
+        catch (FormatException) { error = "not a number in: " + line; }
+        catch (TargetInvocationException e) { error = words[0] + " failed: " + e.InnerException.Message; }
         if (error != null)
         {
             output.WriteLine(error);
