@@ -62,7 +62,7 @@ namespace UnityEngine
 
         public static void LoadScene(string name)
         {
-            foreach (GameObject o in objects.Where(o => !o.kept && !(o.transform.parent != null && o.transform.parent.gameObject.kept)).ToList()) Kill(o);
+            foreach (GameObject o in objects.Where(o => o.transform.parent == null && !o.kept).ToList()) Kill(o);
             routines.RemoveAll(r => r.owner == null);
             sceneName = name;
             int first = objects.Count;
