@@ -153,7 +153,8 @@ public static partial class Scenes
                 TrueOrWrong(level);
                 break;
             case 12:
-                Box("True", level, 0, -2);
+                // Behind the window: the Raycast takes the smallest z first.
+                Box("True", level, 0, 1).transform.position += new Vector3(0, 0, 1);
                 Box("WindowPart", level, 0, 1, 2, 1);
                 break;
             case 13:

@@ -133,9 +133,11 @@ public class Player
         missing = null;
         for (int i = 1; i < words.Length; i++)
         {
-            if (float.TryParse(words[i], NumberStyles.Float, CultureInfo.InvariantCulture, out float x))
+            // A number with no number after it is a name, as the keypad's keys "0" to "9".
+            if (i + 1 < words.Length && float.TryParse(words[i], NumberStyles.Float, CultureInfo.InvariantCulture, out float x) && float.TryParse(words[i + 1], NumberStyles.Float, CultureInfo.InvariantCulture, out float y))
             {
-                points.Add(new Vector2(x, Number(words, ++i)));
+                points.Add(new Vector2(x, y));
+                i++;
                 continue;
             }
             GameObject found = GameObject.Find(words[i]);
@@ -161,7 +163,7 @@ public class Player
         foreach (RectTransform screen in screens.Where(s => s.gameObject.activeInHierarchy && Math.Abs(s.anchoredPosition.x) < 480 && Math.Abs(s.anchoredPosition.y) < 800))
         {
             string at = screen.anchoredPosition == Vector2.zero ? "" : " at " + screen.anchoredPosition;
-            lines.Add($"panel {screen.name}{at}:" + string.Concat(Texts(screen).Select(t => " \"" + t + "\"")));
+            lines.Add($"panel {screen.name}{at}:" + string.Concat(Parts(screen).Select(p => " " + p)));
         }
         if (game == null) return lines;
         lines.Add("hearts: " + string.Concat(game.heartParent.Cast<Transform>().Select(h => h.GetComponent<Image>().color == Color.black ? "." : "#")));
@@ -178,9 +180,27 @@ public class Player
         return lines;
     }
 
-    static IEnumerable<string> Texts(Transform screen)
+    /// <summary>
+    /// What a panel shows: each image's sprite name, "off" after a button that is not interactable
+    /// (its name when it has no sprite), each text quoted; a run of the same part is counted.
+    /// </summary>
+    static IEnumerable<string> Parts(Transform screen)
     {
-        return Descendants(screen).Where(t => t.gameObject.activeInHierarchy).Select(t => t.GetComponent<Text>()).Where(t => t != null && t.text != "").Select(t => t.text);
+        List<(string part, int count)> parts = new List<(string, int)>();
+        foreach (Transform t in Descendants(screen).Where(t => t.gameObject.activeInHierarchy))
+        {
+            Image image = t.GetComponent<Image>();
+            Button button = t.GetComponent<Button>();
+            Text text = t.GetComponent<Text>();
+            string sprite = image != null && image.sprite != null ? image.sprite.name : null;
+            string part = string.Join(" ", new[] {
+                button != null && !button.interactable ? (sprite ?? t.name) + " off" : sprite,
+                text != null && text.text != "" ? "\"" + text.text + "\"" : null }.Where(p => p != null));
+            if (part == "") continue;
+            if (parts.Count > 0 && parts[^1].part == part) parts[^1] = (part, parts[^1].count + 1);
+            else parts.Add((part, 1));
+        }
+        return parts.Select(p => p.count == 1 ? p.part : p.part + " x" + p.count);
     }
 
     static IEnumerable<Transform> Descendants(Transform parent)

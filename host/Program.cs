@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using UnityEngine;
 
 public static class Program
 {
@@ -15,5 +16,7 @@ public static class Program
             Console.WriteLine("> " + line);
             player.Run(line);
         }
+        // The engine writes PlayerPrefs when the game quits.
+        PlayerPrefs.Save();
     }
 }

@@ -584,13 +584,12 @@ public class GameController : MonoBehaviour {
         SceneManager.LoadScene("Game");
     }
 
-    /// <summary>
-    /// No upper bound here; an index past the last child would fail in Start.
-    /// </summary>
     public void NextLevel() {
-        PlayerPrefs.SetInt("currentLevel", PlayerPrefs.GetInt("currentLevel") + 1);
-        PlayerPrefs.Save();
-        SceneManager.LoadScene("Game");
+        if(PlayerPrefs.GetInt("currentLevel") < 49) {
+            PlayerPrefs.SetInt("currentLevel", PlayerPrefs.GetInt("currentLevel") + 1);
+            PlayerPrefs.Save();
+            SceneManager.LoadScene("Game");
+        }
     }
     public void PrevLevel() {
         // Stops at 0 so the index never goes negative.

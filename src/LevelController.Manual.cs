@@ -798,8 +798,7 @@ public class LevelController : MonoBehaviour
             hit2D = Physics2D.Raycast(Camera.main.ScreenToWorldPoint(Input.mousePosition), Vector2.zero);
 
             // A z tilt of 0.35 or more swaps in the open-door sprite and enables child 3, once.
-            // This check is not gated by `IsReady`.
-            if (Input.acceleration.z >= 0.35f && preCompleted == false)
+            if (IsReady() && Input.acceleration.z >= 0.35f && preCompleted == false)
             {
                 gameController.levelParent.GetChild(gameController.currentLevel).GetChild(0).GetComponent<SpriteRenderer>().sprite = openedDoor;
                 gameController.levelParent.GetChild(gameController.currentLevel).GetChild(1).GetComponent<SpriteRenderer>().sprite = openedDoor;
@@ -1013,8 +1012,7 @@ public class LevelController : MonoBehaviour
             Vector3 acceleration = Input.acceleration;
             lowPassValue = Vector3.Lerp(lowPassValue, acceleration, lowPassFilterFactor);
             Vector3 deltaAcceleration = acceleration - lowPassValue;
-            // Shaking accumulates `shakeTime` even while `IsReady` is false.
-            if (deltaAcceleration.sqrMagnitude >= shakeDetectionThreshold)
+            if (IsReady() && deltaAcceleration.sqrMagnitude >= shakeDetectionThreshold)
             {
                 shakeTime += 1 * Time.deltaTime;
             }
@@ -1203,8 +1201,7 @@ public class LevelController : MonoBehaviour
             Vector3 acceleration = Input.acceleration;
             lowPassValue = Vector3.Lerp(lowPassValue, acceleration, lowPassFilterFactor);
             Vector3 deltaAcceleration = acceleration - lowPassValue;
-            // Shaking here is not gated by `IsReady`, while any tap is gated and costs a life.
-            if (deltaAcceleration.sqrMagnitude >= shakeDetectionThreshold)
+            if (IsReady() && deltaAcceleration.sqrMagnitude >= shakeDetectionThreshold)
             {
                 shakeTime += 1 * Time.deltaTime;
                 if (shakeTime >= 0.3f)

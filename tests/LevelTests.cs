@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -21,7 +22,7 @@ public class LevelTests
         { 9, "tap 0 0.7|wait 1.5", "tap electric" },
         { 10, "touch Balloon|move -2 3|release|touch Balloon|move -0.7 3|release|touch Balloon|move 2 3|release", "tap Balloon" },
         { 11, "tap True", "tap Wrong" },
-        { 12, "tap True", "tap WindowPart" },
+        { 12, "touch 0 1|" + string.Join("|", Enumerable.Range(1, 11).Select(i => FormattableString.Invariant($"move {i / 10f} 1"))) + "|move 3 1|release|tap True", "tap True" },
         { 13, "tilt 0 0 0.5|tap True", "tap Door" },
         { 14, "touch True|wait 2.1|release", "tap True" },
         { 15, "touch -1 2 1 2|move -0.875 2 0.875 2|move -0.75 2 0.75 2|release|touch Elephant|move 0.25 0|move 0 0|move -0.25 0|move -0.5 0|release", "tap Elephant" },
@@ -115,6 +116,28 @@ public class LevelRuleTests
         player.Run("GameController.PauseBtn", "tap Plus", "tap Okey");
         Assert.Equal("0", Count());
         Assert.Equal(5, PlayerPrefs.GetInt("live"));
+    }
+
+    [Theory]
+    [InlineData(13, "tilt 0 0 1")]
+    [InlineData(17, "shake 0.4")]
+    [InlineData(21, "shake 0.4")]
+    public void NoShakeOrTiltCountsWhileThePauseIsOpen(int level, string move)
+    {
+        Player player = Play.Level(level);
+        player.Run("GameController.PauseBtn", "wait 2");
+        string paused = player.Screen();
+        player.Run(move, "wait 1");
+        Assert.Equal(paused, player.Screen());
+    }
+
+    [Fact]
+    public void NextLevelStaysOnTheLastLevel()
+    {
+        Player player = Play.Level(50);
+        player.Run("GameController.NextLevel");
+        Assert.Equal(49, PlayerPrefs.GetInt("currentLevel"));
+        Assert.Contains("Level50:", player.Screen());
     }
 
     [Theory]
