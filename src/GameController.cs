@@ -568,11 +568,11 @@ public class GameController : MonoBehaviour {
     }
 
     /// <summary>
-    /// Steps the stored level back by one because ShowCompleted has already moved it forward on
-    /// completion, so the reload replays the same level.
+    /// Stores the level just played again, since ShowCompleted has already moved it forward on
+    /// completion (except on the last level), so the reload replays the same level.
     /// </summary>
     public void RestartBtn() {
-        PlayerPrefs.SetInt("currentLevel", PlayerPrefs.GetInt("currentLevel") - 1);
+        PlayerPrefs.SetInt("currentLevel", currentLevel);
         PlayerPrefs.Save();
         SceneManager.LoadScene("Game");
     }

@@ -24,13 +24,13 @@ public class LevelController : MonoBehaviour
     }
 
     /// <summary>
-    /// Formats `timer` as "MM:SS". Minutes are floored, and seconds use the remainder rounded by
-    /// the "00" format. For example, 125.2 gives "02:05".
+    /// Formats `timer` as "MM:SS". Minutes and the seconds within the minute are floored. For
+    /// example, 125.2 gives "02:05".
     /// </summary>
     private string totalTime()
     {
         string minutes = Mathf.Floor(timer / 60).ToString("00");
-        string seconds = (timer % 60).ToString("00");
+        string seconds = Mathf.Floor(timer % 60).ToString("00");
         string time = minutes + ":" + seconds;
         return time;
     }

@@ -130,5 +130,9 @@ public class GameTests
         player = Play.Saved();
         player.Run("Menu.LevelBtn 0", "GameController.PrevLevel");
         Assert.Contains("coins: 100  lives: 5  level: 1", player.Screen());
+
+        player = Play.Level(50);
+        player.Run("tap True", "wait 2", "GameController.RestartBtn");
+        Assert.Contains("Level50:", player.Screen());
     }
 }
