@@ -31,8 +31,7 @@ public class LevelController : MonoBehaviour
     {
         string minutes = Mathf.Floor(timer / 60).ToString("00");
         string seconds = Mathf.Floor(timer % 60).ToString("00");
-        string time = minutes + ":" + seconds;
-        return time;
+        return minutes + ":" + seconds;
     }
 
     /// <summary>
@@ -291,8 +290,7 @@ public class LevelController : MonoBehaviour
         // `catPressed` and `dogPressed` record which heads a touch began on. Both must be set
         // before pinching moves the pair.
         bool catPressed = false, dogPressed = false;
-        Vector2 mousePos = Vector2.zero, newPos = Vector2.zero, catPos = Vector2.zero;
-        bool secondMouse = false, firstMouse = false;
+        Vector2 newPos = Vector2.zero, catPos = Vector2.zero;
 
         Transform cat = gameController.levelParent.GetChild(gameController.currentLevel).GetChild(0);
         Transform dog = gameController.levelParent.GetChild(gameController.currentLevel).GetChild(1);
@@ -375,7 +373,6 @@ public class LevelController : MonoBehaviour
                 }
                 else if (Input.touchCount == 1)
                 {
-                    secondMouse = false;
                     Touch touch = Input.GetTouch(0);
                     if (touch.phase == TouchPhase.Began)
                     {
@@ -402,8 +399,6 @@ public class LevelController : MonoBehaviour
                 }
                 else if (Input.touchCount == 0)
                 {
-
-                    secondMouse = false;
                     catPressed = false;
                     dogPressed = false;
                 }
@@ -764,7 +759,7 @@ public class LevelController : MonoBehaviour
                         // delta. The result is clamped to x between -1.25 and 1.25 and eased at 6
                         // units/s.
                         newPos.y = hit2D.collider.transform.position.y;
-                        newPos.x = Mathf.Clamp(hit2D.transform.transform.position.x + Input.GetAxis("Mouse X"), -1.25f, 1.25f);
+                        newPos.x = Mathf.Clamp(hit2D.transform.position.x + Input.GetAxis("Mouse X"), -1.25f, 1.25f);
                         hit2D.collider.transform.position = Vector2.MoveTowards(hit2D.collider.transform.position, newPos, 6 * Time.deltaTime);
                     }
                 }
@@ -862,8 +857,7 @@ public class LevelController : MonoBehaviour
 
     public IEnumerator Level15()
     {
-        float dist = 0, tempDist = 0;
-        Vector2 mousePos = Vector2.zero, getMousePos = Vector2.zero, newScale = Vector2.zero, tempPos = Vector2.zero;
+        Vector2 mousePos = Vector2.zero, newScale = Vector2.zero, tempPos = Vector2.zero;
 
         // Child 1 is the target spot and child 2 is the draggable elephant. `tempPos` is the reset
         // position.
@@ -1452,12 +1446,10 @@ public class LevelController : MonoBehaviour
 
     public IEnumerator Level27()
     {
-        Vector2 mousePos = Vector2.zero;
         while (!completed)
         {
             timer += 1 * Time.deltaTime;
             hit2D = Physics2D.Raycast(Camera.main.ScreenToWorldPoint(Input.mousePosition), Vector2.zero);
-            mousePos = Camera.main.ScreenToWorldPoint(Input.mousePosition);
             if (Input.GetMouseButtonDown(0) && IsReady() && hit2D.collider != null)
             {
                 if (hit2D.collider.name == "True")
@@ -1565,9 +1557,7 @@ public class LevelController : MonoBehaviour
     public IEnumerator Level30()
     {
         bool catPressed = false, dogPressed = false;
-        float dist = 0f;
-        Vector2 mousePos = Vector2.zero, newPos = Vector2.zero, catPos = Vector2.zero;
-        bool secondMouse = false;
+        Vector2 newPos = Vector2.zero, catPos = Vector2.zero;
         Transform cat = gameController.levelParent.GetChild(gameController.currentLevel).GetChild(1);
         Transform dog = gameController.levelParent.GetChild(gameController.currentLevel).GetChild(2);
         newPos = cat.position;
@@ -1639,7 +1629,6 @@ public class LevelController : MonoBehaviour
                 }
                 else if (Input.touchCount == 1)
                 {
-                    secondMouse = false;
                     Touch touch = Input.GetTouch(0);
                     if (touch.phase == TouchPhase.Began)
                     {
@@ -1665,8 +1654,6 @@ public class LevelController : MonoBehaviour
                 }
                 else if (Input.touchCount == 0)
                 {
-
-                    secondMouse = false;
                     catPressed = false;
                     dogPressed = false;
                 }
@@ -2114,10 +2101,8 @@ public class LevelController : MonoBehaviour
                     }
                     if (!isActive)
                     {
-                        {
-                            completed = true;
-                            gameController.Completed(totalTime());
-                        }
+                        completed = true;
+                        gameController.Completed(totalTime());
                     }
                 }
             }
