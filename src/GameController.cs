@@ -506,8 +506,8 @@ public class GameController : MonoBehaviour {
             statu = Statu.Wait;
             OpenScreen(5);
             LeanTween.move(screens[5], new Vector2(0, 0), 1.4f).setEase(LeanTweenType.easeOutBack);
-            string clueStr = "level" + currentLevel + "solution";
-            if (PlayerPrefs.GetInt(clueStr) == 1) {
+            string solutionStr = "level" + currentLevel + "solution";
+            if (PlayerPrefs.GetInt(solutionStr) == 1) {
 
                 screens[5].transform.GetChild(4).gameObject.SetActive(false);
                 screens[5].transform.GetChild(5).gameObject.SetActive(true);

@@ -1556,12 +1556,12 @@ public class LevelController : MonoBehaviour
     }
     public IEnumerator Level30()
     {
-        bool catPressed = false, dogPressed = false;
-        Vector2 newPos = Vector2.zero, catPos = Vector2.zero;
-        Transform cat = gameController.levelParent.GetChild(gameController.currentLevel).GetChild(1);
-        Transform dog = gameController.levelParent.GetChild(gameController.currentLevel).GetChild(2);
-        newPos = cat.position;
-        catPos = cat.position;
+        bool cloudPressed = false, cloud1Pressed = false;
+        Vector2 newPos = Vector2.zero, cloudPos = Vector2.zero;
+        Transform cloud = gameController.levelParent.GetChild(gameController.currentLevel).GetChild(1);
+        Transform cloud1 = gameController.levelParent.GetChild(gameController.currentLevel).GetChild(2);
+        newPos = cloud.position;
+        cloudPos = cloud.position;
         while (!completed)
         {
             timer += 1 * Time.deltaTime;
@@ -1578,11 +1578,11 @@ public class LevelController : MonoBehaviour
                         {
                             if (hit2D.collider.name == "Cloud")
                             {
-                                catPressed = true;
+                                cloudPressed = true;
                             }
                             else if (hit2D.collider.name == "Cloud1")
                             {
-                                dogPressed = true;
+                                cloud1Pressed = true;
                             }
                         }
                     }
@@ -1593,17 +1593,17 @@ public class LevelController : MonoBehaviour
                         {
                             if (hit2D.collider.name == "Cloud")
                             {
-                                catPressed = true;
+                                cloudPressed = true;
                             }
                             else if (hit2D.collider.name == "Cloud1")
                             {
-                                dogPressed = true;
+                                cloud1Pressed = true;
                             }
                         }
                     }
                     if (firstTouch.phase == TouchPhase.Moved || secondTouch.phase == TouchPhase.Moved)
                     {
-                        if (catPressed && dogPressed)
+                        if (cloudPressed && cloud1Pressed)
                         {
                             Vector2 firstTouchPrevPos = firstTouch.position - firstTouch.deltaPosition;
                             Vector2 secondTouchPrevPos = secondTouch.position - secondTouch.deltaPosition;
@@ -1614,15 +1614,15 @@ public class LevelController : MonoBehaviour
                             // Same pinch rule as `Level5`, with the clamp range set to -2.5 to -1.
                             // Completion at <= -1.45 again needs the fingers spread.
                             newPos.x = Mathf.Clamp(newPos.x, -2.5f, -1f);
-                            cat.position = new Vector2(newPos.x, cat.position.y);
-                            dog.position = new Vector2(-cat.position.x, dog.position.y);
+                            cloud.position = new Vector2(newPos.x, cloud.position.y);
+                            cloud1.position = new Vector2(-cloud.position.x, cloud1.position.y);
                         }
                     }
-                    if (cat.position.x <= -1.45f)
+                    if (cloud.position.x <= -1.45f)
                     {
                         // Stopping emission on both clouds before completion shows the result.
-                        cat.GetComponent<ParticleSystem>().emissionRate = 0;
-                        dog.GetComponent<ParticleSystem>().emissionRate = 0;
+                        cloud.GetComponent<ParticleSystem>().emissionRate = 0;
+                        cloud1.GetComponent<ParticleSystem>().emissionRate = 0;
                         completed = true;
                         gameController.Completed(totalTime());
                     }
@@ -1637,25 +1637,25 @@ public class LevelController : MonoBehaviour
                         {
                             if (hit2D.collider.name == "Cloud")
                             {
-                                catPressed = true;
+                                cloudPressed = true;
                             }
                             else if (hit2D.collider.name == "Cloud1")
                             {
-                                dogPressed = true;
+                                cloud1Pressed = true;
                             }
                         }
                     }
                     else if (touch.phase == TouchPhase.Ended || touch.phase == TouchPhase.Canceled)
                     {
-                        cat.position = catPos;
-                        dog.position = new Vector2(-catPos.x, dog.position.y);
+                        cloud.position = cloudPos;
+                        cloud1.position = new Vector2(-cloudPos.x, cloud1.position.y);
                         gameController.ReduceLife();
                     }
                 }
                 else if (Input.touchCount == 0)
                 {
-                    catPressed = false;
-                    dogPressed = false;
+                    cloudPressed = false;
+                    cloud1Pressed = false;
                 }
             }
             yield return null;
@@ -2451,7 +2451,7 @@ public class LevelController : MonoBehaviour
     {
         Transform getParent = gameController.levelParent.GetChild(gameController.currentLevel).GetChild(0).GetChild(3);
         Vector2 mousePos = Vector2.zero;
-        int getChild = 0;
+        int nextChild = 0;
         while (!completed)
         {
             timer += 1 * Time.deltaTime;
@@ -2468,10 +2468,10 @@ public class LevelController : MonoBehaviour
                     gameController.levelParent.GetChild(gameController.currentLevel).GetChild(0).GetChild(2).gameObject.SetActive(false);
                     gameController.levelParent.GetChild(gameController.currentLevel).GetChild(0).GetChild(3).gameObject.SetActive(true);
                 }
-                else if (hit2D.collider.gameObject == getParent.GetChild(getChild).gameObject)
+                else if (hit2D.collider.gameObject == getParent.GetChild(nextChild).gameObject)
                 {
                     hit2D.collider.gameObject.SetActive(false);
-                    getChild++;
+                    nextChild++;
                     // Completion is checked by identity against the last child.
                     if (hit2D.collider.gameObject == getParent.GetChild(getParent.childCount - 1).gameObject)
                     {
@@ -2485,7 +2485,7 @@ public class LevelController : MonoBehaviour
                     {
                         getParent.GetChild(i).gameObject.SetActive(true);
                     }
-                    getChild = 0;
+                    nextChild = 0;
                     gameController.ReduceLife();
                 }
             }
